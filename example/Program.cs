@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using bribeLio.CRL.alnoTia;
 
 
 namespace bribeLio.CRL.alnoTia.Example
