@@ -19,6 +19,12 @@ namespace bribeLio.CRL.alnoTia.Example
             MethodInfo method = typeof(ManagedC_DLL).GetMethod(args[0]);
             string[] parameters = new string[args.Length - 1];
             Array.Copy(args, 1, parameters, 0, parameters.Length);
+            // An unknown method or a wrong number of arguments gets the usage line.
+            if (method == null || method.GetParameters().Length != parameters.Length)
+            {
+                Console.WriteLine("usage: example <method> [argument ...]");
+                return;
+            }
             Console.WriteLine(method.Invoke(dll, parameters));
         }
     }
